@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Collectable : MonoBehaviour {
+	public AudioClip getScore;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	/// <summary>
+	/// Any trigger plays the clip and destroys the pickup; only Player-tagged ones add score.
+	/// </summary>
+	void OnTriggerEnter2D(Collider2D target){
+		if(target.gameObject.tag =="Player"){
+			Score.AddScore();
+		}
+		AudioSource.PlayClipAtPoint(getScore,transform.position);
+		  Destroy(gameObject);
+	}
+}
