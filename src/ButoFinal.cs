@@ -184,6 +184,8 @@ public class ButoFinal : MonoBehaviour
 	{
 		if (other.name =="apiSerang(Clone)")
 		{
+			SisaNyawa--;
+			Pukul();
 		}
 		
 	}

@@ -1082,8 +1082,8 @@ void setLevel(int levels)
 						
 					if (fieldArea[up, k, l] == 8)
 					{
-						// For type 8 there is an extra check that NumberCave equals 8.
-						if (((theBlock[2, tiga].isUsing == false) || theBlock[2, tiga].numberField == movingPlace) && theBlock[2, tiga].NumberCave == 8)
+						// For type 8 there is an extra check that NumberCave equals 2, the type's row in theBlock.
+						if (((theBlock[2, tiga].isUsing == false) || theBlock[2, tiga].numberField == movingPlace) && theBlock[2, tiga].NumberCave == 2)
 						{
 								theBlock[2,tiga].transform.position = NextTarget;
 								theBlock[2,tiga].numberField = movingPlace;
@@ -1331,7 +1331,7 @@ void setLevel(int levels)
 	public void LevelUp()
 	{
 		Debug.Log("oasd");
-		PlayerPrefs.SetInt("level",Level);
+		PlayerPrefs.SetInt("Level",Level);
 	}
 	
 	 /// <summary>

@@ -79,6 +79,7 @@ public class Player : MonoBehaviour {
 		// filled slot.
 		if(PlayarDatabase.count != -1){
 			namaKunci = PlayarDatabase.NamaKunci;
+			countKunci = PlayarDatabase.count;
 			for(int i=0;i<=PlayarDatabase.count;i++){
 				logoKunci[i].active = true;
 				logoKunci[i].GetComponent<SpriteRenderer>().sprite = PlayarDatabase.simpanSprite[i];

@@ -166,9 +166,9 @@ public class SWGUIButton : MonoBehaviour
         {
 
 
-          // Exact float comparison: the pushed sprite reverts only while the x scale equals
-          // clickSize.x exactly.
-          if (transform.localScale.x == clickSize.x)
+          // Exact float comparison: the pushed sprite reverts once the x scale is back at
+          // normalSize.x, that is after release.
+          if (transform.localScale.x == normalSize.x)
           {
               GetComponent<SpriteRenderer>().sprite = spriteUp;
 

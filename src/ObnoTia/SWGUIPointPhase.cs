@@ -1,0 +1,6 @@
+namespace ObnoTia{
+	public enum SWGUIPointPhase {
+		Down,
+		Up
+	}
+}
