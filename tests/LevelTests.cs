@@ -48,6 +48,11 @@ public class LevelTests : GameTest
 		Run("key left 20");
 		Assert.True(Pos("Player 1").x < x);
 		Assert.Equal(-1, Get<Transform>("Player 1").localScale.x);
+		x = Pos("Player 1").x;
+		Run("touch RIGHT 20");
+		Assert.True(Pos("Player 1").x > x + 0.5f);
+		Run("touch LEFT 20");
+		Assert.True(Pos("Player 1").x < x + 0.5f);
 		Run("touch Serang");
 		Assert.Equal(15, Get<Animator>("Player 1").GetInteger("AnimState"));
 		Run("key up 15");
