@@ -178,6 +178,10 @@ public static class Scenes
 		var projectile = shot.AddComponent<Projectile>();
 		shot.AddComponent<MoveForward>().speed = -2;
 		Host.Prefab(shot);
+		GameObject kekuatan = Box(Obj("Kekuatan", 0, 0, 0, null, "Deadly"), 0.4f, 0.4f, true);
+		Body(kekuatan, 0);
+		kekuatan.AddComponent<MoveForward>().speed = -2;
+		Host.Prefab(kekuatan);
 		GameObject alienB = Box(Obj("AlienB", 0, 0), 1, 1, true);
 		alienB.AddComponent<Animator>();
 		alienB.AddComponent<AlienB>();
@@ -294,7 +298,7 @@ public static class Scenes
 		buto.BatasDinding = tahan;
 		buto.BatuSerang = batuScript;
 		buto.cameraGetar = getar;
-		buto.Kekuatan = shot;
+		buto.Kekuatan = kekuatan;
 		buto.Nyawa = Obj("Nyawa", 0, 2, 0, boss.transform);
 		buto.kris = Obj("kris", 1, 0, 0, boss.transform);
 		buto.Tangan = Obj("Tangan", -1, 0, 0, boss.transform);

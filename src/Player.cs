@@ -201,11 +201,11 @@ public class Player : MonoBehaviour {
 							
 							PlayarDatabase.NamaKunci = namaKunci;
 							PlayarDatabase.simpanSprite[countKunci] = logoKunci[countKunci].GetComponent<SpriteRenderer>().sprite;
-							PlayarDatabase.count = countKunci;
 							
 							// Runs again for the same door on later contacts, since findKey is
 							// never set true.
 							countKunci --;
+							PlayarDatabase.count = countKunci;
 							
 							
 							

@@ -181,6 +181,7 @@ public class SWGUIButton : MonoBehaviour
             LevelManager.Instance.Restart();
             // The same reset as the Reload button, here bound to the first joystick button.
             Player.Instance.countKunci = -1;
+            PlayarDatabase.count = -1;
         }
 	}
 
@@ -199,6 +200,7 @@ public class SWGUIButton : MonoBehaviour
                
                
                 Player.Instance.countKunci = -1;
+                PlayarDatabase.count = -1;
                 
                 break;
 		case "Menu":

@@ -21,6 +21,7 @@ public class BossTests : GameTest
 		Assert.Equal(2, Get<Animator>("ButoFinal").GetInteger("buto"));
 		Assert.NotNull(Obj("BatuTempat(Clone)"));
 		Run("frames 100");
+		Assert.True(Pos("Kekuatan(Clone)").x < 11);
 		Assert.Equal("Finish", buto.tag);
 		Assert.NotNull(Obj("ButoFinal/Mati"));
 		Run("frames 121");

@@ -100,6 +100,9 @@ public class LevelTests : GameTest
 		Run("key right 60");
 		Assert.Null(Obj("logoKunci0"));
 		Assert.Null(Obj("logoKunci1"));
+		Run("frames 60", "key right 400", "frames 150");
+		Assert.Equal(2, LevelArea.Stage);
+		Assert.Null(Obj("logoKunci0"));
 	}
 
 	[Fact]
@@ -208,9 +211,14 @@ public class LevelTests : GameTest
 	[Fact]
 	public void HudButtonsReloadRateShareAndOpenTheMenu()
 	{
-		Run("frames 150", "key right 20", "touch Reload");
+		Run("frames 150", "key right 55", "touch Reload");
 		Assert.Equal(1, Pos("Player 1").x, 0.001);
-		Run("frames 50", "touch Ratting", "touch fb");
+		Run("frames 160");
+		Assert.Null(Obj("logoKunci0"));
+		Run("key right 55");
+		Assert.Equal("kunci0", Sprite("logoKunci0"));
+		Assert.Null(Obj("logoKunci1"));
+		Run("touch Ratting", "touch fb");
 		Assert.Equal(1, PlayerPrefs.GetInt("rate"));
 		Assert.Equal(1, Logged("OpenURL https://play.google.com/store/apps/details?id="));
 		Assert.Equal(1, Logged("Facebook feed: Saya sudah mati sebanyak 0 kali dan sudah level1 "));
