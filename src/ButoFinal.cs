@@ -99,7 +99,7 @@ public class ButoFinal : MonoBehaviour
 					{
 						// Kekuatan is thrown at count 0 and at TimeSerang/2, an integer division,
 						// so 15 gives 7.
-						if (waktuLemparBatu ==0  || waktuLemparBatu == TimeSerang/2)
+						if ((waktuLemparBatu ==0  || waktuLemparBatu == TimeSerang/2) && !butoSudahMati)
 						{
 							GameObject melempar = Instantiate(Kekuatan,transform.position,Quaternion.identity)as GameObject;
 						}

@@ -6,11 +6,7 @@ public class ButoSerang : MonoBehaviour {
 	private int TimeSrang;
 	private int NyawaButto;
 	public Transform gatot;
-	/// <summary>
-	/// anim is static: it holds the Animator of whichever instance ran Start last, and every
-	/// instance drives that one.
-	/// </summary>
-	public static Animator anim;
+	public Animator anim;
 	// Use this for initialization
 	void Start () {
 		anim = GetComponent<Animator> ();

@@ -40,7 +40,7 @@ public class CameraFollow : MonoBehaviour {
 			camera.orthographicSize -=0.0258f;
 			lifeTime.active = false;
 			health.active =false;
-			Controller.active=false;
+			if (Controller != null) Controller.active=false;
 			control.active = false;
 			Debug.Log("asd");
 		}
@@ -54,7 +54,7 @@ public class CameraFollow : MonoBehaviour {
 				transform.Translate (0,0,-0.091778725f);
 				lifeTime.active=false;
 				health.active=false;
-				Controller.active=false;
+				if (Controller != null) Controller.active=false;
 				control.active = false;
 			}
 			// Past -4.2136 the UI returns and the camera is orthographic; this overlaps the band

@@ -12,13 +12,13 @@ public class Collectable : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Any trigger plays the clip and destroys the pickup; only Player-tagged ones add score.
+	/// Only a Player-tagged trigger adds score, plays the clip and destroys the pickup.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D target){
 		if(target.gameObject.tag =="Player"){
 			Score.AddScore();
+			AudioSource.PlayClipAtPoint(getScore,transform.position);
+			Destroy(gameObject);
 		}
-		AudioSource.PlayClipAtPoint(getScore,transform.position);
-		  Destroy(gameObject);
 	}
 }

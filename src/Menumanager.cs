@@ -169,6 +169,7 @@ public class Menumanager : MonoBehaviour {
 		}else if (timeLevel == -1 && screen == "play"){
 				next.active = true;
 				stateTransisi--;
+				SetSelectLevel();
 		}
 	}
 	private void EffectLeveling(){

@@ -57,8 +57,11 @@ public class Pintu : MonoBehaviour {
 	private void SetSprite(){
 		// The key object must share this door's name.
 		kunci = GameObject.Find(name);
-		if(kunci == this){
+		if(kunci == gameObject){
 			Debug.Log("Salah");
+			name = string.Empty;
+			kunci = GameObject.Find(getName);
+			name = getName;
 		}
 		numberPintu = int.Parse(name);
 		kunci.GetComponent<SpriteRenderer>().sprite = kunciSprite[numberPintu];	

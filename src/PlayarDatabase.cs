@@ -16,6 +16,6 @@ public class PlayarDatabase : MonoBehaviour {
 	
 	}
 	public static void reset(){
-		count = 0;
+		count = -1;
 	}
 }

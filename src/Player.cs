@@ -130,8 +130,8 @@ public class Player : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if(other.gameObject.tag == "Finish"){
 			
-			Instantiate(this.Win,transform.position,Quaternion.identity);
-			this.Win.transform.localScale = new Vector3(-transform.localScale.x*2,2,1);
+			GameObject win = Instantiate(this.Win,transform.position,Quaternion.identity) as GameObject;
+			win.transform.localScale = new Vector3(-transform.localScale.x*2,2,1);
 			LevelManager.Instance.NextLevel();
 			Destroy(this.gameObject);
 		}
@@ -162,7 +162,7 @@ public class Player : MonoBehaviour {
 		}
 		if(target.transform.tag == "pintu" || target.transform.name == "Pintu(Clone)"){
 			for(int i=0;i<kunci.Length;i++){
-				if(kunci[i] != null && target.name == kunci[i].name)
+				if(namaKunci[i] != null && target.name == namaKunci[i])
 				{
 					// The door becomes a trigger so the player can pass through it.
 					target.transform.localScale = new Vector3(1,0.99f,1);
@@ -172,7 +172,7 @@ public class Player : MonoBehaviour {
 						{
 							Debug.Log(namaKunci[j]+" = "+ target.name);
 							// Removes the matched key by shifting later names and sprites one slot
-							// left; slot 3 needs no shift.
+							// left; slot 3 needs no shift, and its name is then cleared.
 							switch(j){
 							case 0:
 								namaKunci[0] = namaKunci[1];
@@ -195,12 +195,15 @@ public class Player : MonoBehaviour {
 								logoKunci[2].GetComponent<SpriteRenderer>().sprite = logoKunci[3].GetComponent<SpriteRenderer>().sprite;
 								break;
 							}
+							namaKunci[3] = null;
 							if(countKunci >= 0){
 								logoKunci[countKunci].active = false;
 							}
 							
 							PlayarDatabase.NamaKunci = namaKunci;
-							PlayarDatabase.simpanSprite[countKunci] = logoKunci[countKunci].GetComponent<SpriteRenderer>().sprite;
+							for(int k=0;k<countKunci;k++){
+								PlayarDatabase.simpanSprite[k] = logoKunci[k].GetComponent<SpriteRenderer>().sprite;
+							}
 							
 							// Runs again for the same door on later contacts, since findKey is
 							// never set true.
@@ -260,8 +263,8 @@ public class Player : MonoBehaviour {
 		PintuLogic(target.transform);
 		if(target.gameObject.tag == "Finish"){
 			
-			Instantiate(this.Win,transform.position,Quaternion.identity);
-			this.Win.transform.localScale = new Vector3(-transform.localScale.x*2,2,1);
+			GameObject win = Instantiate(this.Win,transform.position,Quaternion.identity) as GameObject;
+			win.transform.localScale = new Vector3(-transform.localScale.x*2,2,1);
 			LevelManager.Instance.NextLevel();
 			Destroy(this.gameObject);
 		}
@@ -310,8 +313,8 @@ public class Player : MonoBehaviour {
 		}
 		if(target.gameObject.tag == "Finish"){
 			Debug.Log("oaskd");
-			Instantiate(this.Win,transform.position,Quaternion.identity);
-			this.Win.transform.localScale = new Vector3(-transform.localScale.x*2,2,1);
+			GameObject win = Instantiate(this.Win,transform.position,Quaternion.identity) as GameObject;
+			win.transform.localScale = new Vector3(-transform.localScale.x*2,2,1);
 			LevelManager.Instance.NextLevel();
 			Destroy(this.gameObject);
 		}
@@ -490,10 +493,10 @@ public class Player : MonoBehaviour {
 			flyUp += 0.05F;
 			if(DistanceDown == 0)
 			{
-				DownState = transform.position.x;
-				DistanceDown = DownState + transform.position.x;
+				DownState = transform.position.y;
+				DistanceDown = DownState - transform.position.y;
 			}else{
-				DistanceDown = DownState + transform.position.x;
+				DistanceDown = DownState - transform.position.y;
 			}
 		}
 	}
@@ -512,8 +515,8 @@ public class Player : MonoBehaviour {
 		gameObject.GetComponent<Rigidbody2D>().gravityScale = 0f;
 		
 		if(flyUp > 1){
-		// Gravity goes negative here, since flyUp is above 1 but DistanceDown is a sum of x
-		// positions.
+		// After a fall the gravity goes negative, the height fallen over the square of the time
+		// in the air.
 		gameObject.GetComponent<Rigidbody2D>().gravityScale = -DistanceDown/ Mathf.Pow(flyUp,2);
 		}
 		animator.SetInteger("AnimState",2);

@@ -97,9 +97,9 @@ public class SWGUIButton : MonoBehaviour
 				if(spriteRenderer != null)
 				{
 					spriteRenderer.color = clickColor;
-					LogicInput();
-					TouchInput();
 				}
+				LogicInput();
+				TouchInput();
 				
 				if(buttonTrans != null)
 				{

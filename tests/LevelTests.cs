@@ -106,6 +106,43 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void ACarriedKeyOpensItsDoorOnTheNextLoad()
+	{
+		LevelArea.Level2[0, 444] = 17;
+		Run("frames 150", "key right 40", "key U", "frames 150", "key right 100");
+		Assert.Null(Obj("logoKunci0"));
+		Assert.True(Get<BoxCollider2D>("0").isTrigger);
+		Assert.True(Pos("Player 1").x > 7);
+	}
+
+	[Fact]
+	public void AKeyRightOfItsDoorGetsItsSpriteAndUsedKeysLeaveTheOthersInOrder()
+	{
+		LevelArea.Level1[0, 444] = 107;
+		LevelArea.Level1[0, 447] = 106;
+		Load(1);
+		Run("frames 2");
+		Assert.Equal("kunci0", Host.ActiveObjects().First(o => o.name == "0" && o.tag == "kunci").GetComponent<SpriteRenderer>().sprite.name);
+		LevelArea.Level1[0, 442] = 106;
+		LevelArea.Level1[0, 443] = 93;
+		LevelArea.Level1[0, 444] = 96;
+		LevelArea.Level1[0, 445] = 105;
+		LevelArea.Level1[0, 447] = 97;
+		LevelArea.Level1[0, 449] = 107;
+		LevelArea.Level1[0, 380] = 94;
+		LevelArea.Level1[0, 381] = 104;
+		Load(1);
+		Run("frames 150", "key right 140");
+		Assert.True(Pos("Player 1").x > 10);
+		Assert.Equal(1, Player.Instance.countKunci);
+		Assert.NotNull(Obj("logoKunci1"));
+		Assert.Null(Obj("logoKunci2"));
+		Run("key U", "frames 2");
+		Assert.Equal("kunci1", Sprite("logoKunci0"));
+		Assert.Equal("kunci2", Sprite("logoKunci1"));
+	}
+
+	[Fact]
 	public void TheSpikeAfterItsSerangEventExplodesThePlayerOnce()
 	{
 		Run("frames 150", "send BatuDuri(Clone) Serang", "key right 150");

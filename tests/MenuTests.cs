@@ -41,12 +41,13 @@ public class MenuTests : GameTest
 		for (int i = 0; i < 3; i++) Run("touch Next", "frames 16");
 		Assert.NotNull(Obj("StateLevel3"));
 		Assert.Null(Obj("Next"));
-		Run("touch Back", "frames 16");
-		Assert.NotNull(Obj("StateLevel2"));
-		Assert.NotNull(Obj("Next"));
 		Run("key Escape");
-		Assert.NotNull(Obj("StateLevel1"));
+		Assert.NotNull(Obj("StateLevel2"));
+		Assert.Null(Obj("StateLevel3"));
+		Assert.NotNull(Obj("Next"));
 		Run("touch Back", "frames 16");
+		Assert.NotNull(Obj("StateLevel1"));
+		Run("key Escape");
 		Assert.NotNull(Obj("StateLevel0"));
 		Run("key Escape", "frames 30");
 		Assert.Null(Obj("Back"));

@@ -36,8 +36,8 @@ public class TrapTests : GameTest
 	[Fact]
 	public void ButoSerangHopsOnSerangChangesStateAfterThreeWeaponHitsAndMatiRemovesIt()
 	{
-		Run("frames 150", "key right 370", "frames 95");
-		for (int i = 0; i < 3; i++) Run("key up 12", "frames 30");
+		Run("frames 150", "key right 370", "frames 30");
+		for (int i = 0; i < 3; i++) Run("key up 12", "frames 45");
 		Assert.Equal(3, State("ButoSerang(Clone)", "ButoState"));
 		Vector3 before = Pos("ButoSerang(Clone)");
 		Run("send ButoSerang(Clone) Serang", "frames 10");
@@ -95,5 +95,7 @@ public class TrapTests : GameTest
 		Assert.NotNull(Obj("effctJumps(Clone)"));
 		Run("frames 50");
 		Assert.Null(Obj("effctJumps(Clone)"));
+		Run("key right 130", "frames 45", "key up 1", "frames 60");
+		Assert.Equal(-11.05, Pos("Player 1").y, 0.05);
 	}
 }

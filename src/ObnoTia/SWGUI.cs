@@ -137,6 +137,7 @@ namespace ObnoTia{
 					}
 				}
 				break;
+				case TouchPhase.Canceled:
 				case TouchPhase.Ended:
 				{
 					foreach(SWGUIParam2D tw in sww){

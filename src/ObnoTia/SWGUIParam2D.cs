@@ -47,7 +47,7 @@ namespace ObnoTia{
 					// A finger already holding another button is refused unless this button is
 					// multi-point.
 					if(((SWGUI.slot & (int)1<<index) != ((int)1<<index)) || isMultiPoint ){
-						if((id == -1) && (guiCollider2D.OverlapPoint(posik))){
+						if((id == -1) && isAlive() && (guiCollider2D.OverlapPoint(posik))){
 							// Marks the finger as busy in the shared mask so other buttons skip
 							// it; the release branch clears the same bit.
 							SWGUI.slot |= (int)(1 << (index & 31));
@@ -64,7 +64,7 @@ namespace ObnoTia{
 				// Only the finger that pressed this button can release or cancel it.
 				if(id == index){
 					// Lifting inside the collider reports Up; lifting outside reports Cancel.
-					if(guiCollider2D.OverlapPoint(posik)){
+					if(isAlive() && guiCollider2D.OverlapPoint(posik)){
 						if(onPointerUp != null){ onPointerUp.Invoke(_sendParam); }
 					}else{
 						if(onPointerCancel != null){ onPointerCancel.Invoke(_sendParam); }	
